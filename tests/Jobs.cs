@@ -246,7 +246,7 @@ public class Jobs : Play
 		Run(20);
 		Assert.False(goals.enabled);
 		Assert.Equal("", goals.text);
-		Find("Fire 1").transform.FindChild("Particle System").GetComponent<ParticleSystem>().enableEmission = false;
+		Flames("Fire 1").enableEmission = false;
 		Run(1);
 		Assert.Equal(1, PlayerPrefs.GetInt("max_lvl", 0));
 		Assert.True(Find("VictoryPanel").active);
@@ -268,7 +268,7 @@ public class Jobs : Play
 		Keys(KeyCode.Space);
 		Run(10);
 		Keys();
-		Find("Fire 1").transform.FindChild("Particle System").GetComponent<ParticleSystem>().enableEmission = false;
+		Flames("Fire 1").enableEmission = false;
 		Run(1);
 		Find("VictoryPanel").SendMessage("onNextLevel");
 		Assert.Equal(1, Levels.level);
@@ -280,7 +280,7 @@ public class Jobs : Play
 		Assert.Contains("ad hidden", output.ToString());
 		Run(1);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("water"));
-		Find("Fire 1").transform.FindChild("Particle System").GetComponent<ParticleSystem>().enableEmission = false;
+		Flames("Fire 1").enableEmission = false;
 		Find("VictoryPanel").SendMessage("onReplay");
 		Assert.Equal(1, Levels.level);
 		Assert.True(Burning("Fire 1"));

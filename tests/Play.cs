@@ -60,5 +60,7 @@ public abstract class Play
 
 	protected static LevelController Levels { get { return Get<LevelController>("GameController"); } }
 
-	protected static bool Burning(string fire) { return Find(fire).transform.FindChild("Particle System").GetComponent<ParticleSystem>().enableEmission; }
+	protected static ParticleSystem Flames(string fire) { return Find(fire).transform.FindChild("Particle System").GetComponent<ParticleSystem>(); }
+
+	protected static bool Burning(string fire) { return Flames(fire).enableEmission; }
 }

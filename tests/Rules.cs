@@ -14,7 +14,7 @@ public class Rules : Play
 		Levels.level = 1;
 		Tank.tankLevel = 30;
 		foreach (string fire in new[] { "Fire 1", "Fire 2" })
-			Find(fire).transform.FindChild("Particle System").GetComponent<ParticleSystem>().enableEmission = false;
+			Flames(fire).enableEmission = false;
 		Run(1);
 		Assert.Equal(1, Levels.maxLevel);
 		Assert.Equal(1, PlayerPrefs.GetInt("max_lvl", 0));
