@@ -41,20 +41,20 @@ public class TouchInput : InputAbstract {
 
 
         //left
-        if (vector == 1 || vector == 128)
+        if (vector == 1 || vector == 16)
         {
             steering.x = -1;
         }
 
         //right
-        if (vector == 8 || vector == 16)
+        if (vector == 8 || vector == 128)
         {
             steering.x = 1;
         }
          //botom 
         if (vector == 144)
         {
-            // 144 is the two left cells held together, bottom-left (16) and top-left (128).
+            // 144 is the two top corners held together, top-left (16) and top-right (128).
             steering.y = -1;
         }
 

@@ -37,11 +37,11 @@ public class Rules : Play
 		Touch(0, 0, 100, 400, 700, 400);
 		Assert.Equal(new Vector2(0, -1), grid.steering);
 		Touch(0, 0, 700, 400);
-		Assert.Equal(-1, grid.steering.x);
+		Assert.Equal(1, grid.steering.x);
 		Touch(0, 0, 700, 100);
 		Assert.Equal(1, grid.steering.x);
 		Touch(0, 0, 100, 400);
-		Assert.Equal(1, grid.steering.x);
+		Assert.Equal(-1, grid.steering.x);
 		Touch(0, 0, 100, 100, 700, 100, 300, 100);
 		Assert.Equal(Vector2.zero, grid.steering);
 		Assert.False(grid.dropWater);
