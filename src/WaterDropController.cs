@@ -61,10 +61,10 @@ public class WaterDropController : MonoBehaviour {
 		}
 
 
-		timeToDrop -= dropPeriod;
-		if (particle.enableEmission) 
+		timeToDrop -= Time.deltaTime;
+		if (particle.enableEmission && timeToDrop <= 0) 
 		{
-			// One drop per frame while emitting, spawned two units behind the plane.
+			// One drop every dropPeriod seconds while emitting, spawned two units behind the plane.
 			Instantiate(waterDropPrefab, transform.position - transform.forward*2, Quaternion.identity);
 			timeToDrop = dropPeriod;
 

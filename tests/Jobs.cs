@@ -168,7 +168,7 @@ public class Jobs : Play
 		Run(50);
 		Assert.InRange(Tank.tankLevel, 48.95f, 49.05f);
 		GameObject[] drops = GameObject.FindGameObjectsWithTag("water");
-		Assert.Equal(50, drops.Length);
+		Assert.Equal(10, drops.Length);
 		Assert.All(drops, d => Assert.True(d.transform.position.z < Plane.transform.position.z - 1.9f));
 		Keys();
 		Run(140);
