@@ -80,14 +80,16 @@ public class WaterDropController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Returns the 0..1 alphamap weight of a layer under the plane. World x,z map to the nearest
-	/// cell: x 1000 on a 2000-wide terrain with a 512-wide map gives cell 256.
+	/// Returns the 0..1 alphamap weight of a layer under the plane. World x,z, taken from the
+	/// terrain's corner, map to the nearest cell, kept on the map: x 1000 on a 2000-wide terrain
+	/// with a 512-wide map gives cell 256.
 	/// </summary>
 	float isWaterBelow(int textureIndex)
 	{
 		//odczyt teksury w miejscu zetkniecia z powierzchnią
-		int mapSampleLocationX = (int)(this.gameObject.transform.position.x / terrainSize.x * textureSize.x + .5f);
-		int mapSampleLocationZ = (int)(this.gameObject.transform.position.z/ terrainSize.z * textureSize.y + .5f);
+		Vector3 terrainPosition = Terrain.activeTerrain.transform.position;
+		int mapSampleLocationX = Mathf.Clamp((int)((this.gameObject.transform.position.x - terrainPosition.x) / terrainSize.x * textureSize.x + .5f), 0, (int)textureSize.x - 1);
+		int mapSampleLocationZ = Mathf.Clamp((int)((this.gameObject.transform.position.z - terrainPosition.z) / terrainSize.z * textureSize.y + .5f), 0, (int)textureSize.y - 1);
 		float[,,] map = Terrain.activeTerrain.terrainData.GetAlphamaps ( mapSampleLocationX, mapSampleLocationZ, 1, 1 );
 		return map [0,0, textureIndex];
 	}

@@ -53,6 +53,7 @@ namespace UnityEngine
 		public static float Min(float a, float b) { return Math.Min(a, b); }
 		public static int Min(int a, int b) { return Math.Min(a, b); }
 		public static int Max(int a, int b) { return Math.Max(a, b); }
+		public static int Clamp(int value, int min, int max) { return Math.Clamp(value, min, max); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 	}
 
