@@ -141,7 +141,7 @@ public class LevelController : MonoBehaviour {
     void respawnPlane()
     {
         GameObject plane = GameObject.Find("Plane");
-        BoundariesController back = (BoundariesController)plane.GetComponent<BoundariesController>();
+        BoundariesController back = plane.GetComponent<BoundariesController>();
         back.respawnPlane();
     }
 
