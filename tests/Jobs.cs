@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job, through the scenes the host builds.</summary>
+/// <summary>One test for each thing a player does, through the scenes the host builds.</summary>
 public class Jobs : Play
 {
 	[Fact]

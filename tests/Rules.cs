@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the jobs rest on, grouped.</summary>
+/// <summary>The rules the game rests on, grouped.</summary>
 public class Rules : Play
 {
 	[Fact]
